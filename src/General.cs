@@ -7,7 +7,7 @@ namespace QuameVo.Utility
     {
         public static string BuilderConditionExpressionString(List<ConditionExpressionMode> lstConditionExpressions)
         {
-            string conditionstr = " and ";
+            string conditionstr = lstConditionExpressions.Count > 0 ? " and " : string.Empty;
             for (int i = 0; i < lstConditionExpressions.Count; i++)
             {
                 conditionstr += BuilderConditionStringByModel(lstConditionExpressions[i], i == lstConditionExpressions.Count - 1);

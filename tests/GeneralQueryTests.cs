@@ -23,6 +23,7 @@ namespace QuameVo.Utility.Tests
             string sql = "select * from Users where 1=1" + GeneralQuery.BuilderConditionExpressionString(conditions);
 
             Assert.Equal("select * from Users where 1=1 and  Name like '%Li%' and  Age >= '18'  ", sql);
+            Assert.Equal("select * from Users where 1=1", "select * from Users where 1=1" + GeneralQuery.BuilderConditionExpressionString(new List<ConditionExpressionMode>()));
         }
 
         [Theory]
