@@ -18,43 +18,43 @@ namespace QuameVo.Utility
         private static string BuilderConditionStringByModel(ConditionExpressionMode conditionModel, bool IsLastObject)
         {
             string result = string.Empty;
-            string tmpConditon = string.Empty;
+            string connectorText;
             if (IsLastObject || conditionModel.QueryConnector == QueryConnectorEnum.none)
-                tmpConditon = string.Empty;
+                connectorText = string.Empty;
             else
-                tmpConditon = conditionModel.QueryConnector.ToString();
+                connectorText = conditionModel.QueryConnector.ToString();
 
             switch (conditionModel.QueryCondition)
             {
                 case QueryConditionEnum.IsNull:
-                    result = string.Format(" {0} is null {1} ", conditionModel.ColumnName, tmpConditon);
+                    result = string.Format(" {0} is null {1} ", conditionModel.ColumnName, connectorText);
                     break;
                 case QueryConditionEnum.IsNotNull:
-                    result = string.Format(" {0} is not null {1} ", conditionModel.ColumnName, tmpConditon);
+                    result = string.Format(" {0} is not null {1} ", conditionModel.ColumnName, connectorText);
                     break;
                 case QueryConditionEnum.Equals:
-                    result = string.Format(" {0} = '{1}' {2} ", conditionModel.ColumnName, EscapeSqlValue(conditionModel.ColumnValue), tmpConditon);
+                    result = string.Format(" {0} = '{1}' {2} ", conditionModel.ColumnName, EscapeSqlValue(conditionModel.ColumnValue), connectorText);
                     break;
                 case QueryConditionEnum.NotEquals:
-                    result = string.Format(" {0} <> '{1}' {2} ", conditionModel.ColumnName, EscapeSqlValue(conditionModel.ColumnValue), tmpConditon);
+                    result = string.Format(" {0} <> '{1}' {2} ", conditionModel.ColumnName, EscapeSqlValue(conditionModel.ColumnValue), connectorText);
                     break;
                 case QueryConditionEnum.Like:
-                    result = string.Format(" {0} like '%{1}%' {2} ", conditionModel.ColumnName, EscapeSqlValue(conditionModel.ColumnValue), tmpConditon);
+                    result = string.Format(" {0} like '%{1}%' {2} ", conditionModel.ColumnName, EscapeSqlValue(conditionModel.ColumnValue), connectorText);
                     break;
                 case QueryConditionEnum.NotLike:
-                    result = string.Format(" {0} not like '%{1}%' {2} ", conditionModel.ColumnName, EscapeSqlValue(conditionModel.ColumnValue), tmpConditon);
+                    result = string.Format(" {0} not like '%{1}%' {2} ", conditionModel.ColumnName, EscapeSqlValue(conditionModel.ColumnValue), connectorText);
                     break;
                 case QueryConditionEnum.GreaterThan:
-                    result = string.Format(" {0} > {1} {2} ", conditionModel.ColumnName, FormatComparisonValue(conditionModel.ColumnValue), tmpConditon);
+                    result = string.Format(" {0} > {1} {2} ", conditionModel.ColumnName, FormatComparisonValue(conditionModel.ColumnValue), connectorText);
                     break;
                 case QueryConditionEnum.LessThan:
-                    result = string.Format(" {0} < {1} {2} ", conditionModel.ColumnName, FormatComparisonValue(conditionModel.ColumnValue), tmpConditon);
+                    result = string.Format(" {0} < {1} {2} ", conditionModel.ColumnName, FormatComparisonValue(conditionModel.ColumnValue), connectorText);
                     break;
                 case QueryConditionEnum.GreaterThanEquals:
-                    result = string.Format(" {0} >= {1} {2} ", conditionModel.ColumnName, FormatComparisonValue(conditionModel.ColumnValue), tmpConditon);
+                    result = string.Format(" {0} >= {1} {2} ", conditionModel.ColumnName, FormatComparisonValue(conditionModel.ColumnValue), connectorText);
                     break;
                 case QueryConditionEnum.LessThanEquals:
-                    result = string.Format(" {0} <= {1} {2} ", conditionModel.ColumnName, FormatComparisonValue(conditionModel.ColumnValue), tmpConditon);
+                    result = string.Format(" {0} <= {1} {2} ", conditionModel.ColumnName, FormatComparisonValue(conditionModel.ColumnValue), connectorText);
                     break;
             }
             return result;
